@@ -215,10 +215,10 @@ namespace CyreZo
 
             imgButtonRefresh.Caption = GUIContext.ActiveLang.getString(Common.Refresh);
 
-			GUIFuncLib.initImgButton2(imgButtonCancel);
-			GUIFuncLib.initImgButton2(imgButtonRefresh);
+			GUIFuncLib.GUIFuncLib.initImgButton2(imgButtonCancel);
+			GUIFuncLib.GUIFuncLib.initImgButton2(imgButtonRefresh);
 			// Dialog images are placed 65 pixels above the bottom edge of the form.
-			GUIFuncLib.initDialogImages(this,true,"",50,this.Height-65);
+			GUIFuncLib.GUIFuncLib.initDialogImages(this,true,"",50,this.Height-65);
             zmAdvanceDataGrid1.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
             zmGridCheck.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
         }
