@@ -193,16 +193,31 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>
-		/// Draws a cell whose value is an Image as that image, centred.
+		/// Draws a cell whose value is an Image as that image, centred, and the line under the text
+		/// of an underlined cell, which this machine's GDI+ leaves out of underlined fonts.
 		/// </summary>
 		protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
 		{
 			base.OnCellPainting(e);
-			Image image = e.RowIndex < 0 ? null : e.Value as Image;
-			if (image == null)
+			if (e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
-			e.PaintBackground(e.ClipBounds, false);
-			e.Graphics.DrawImage(image, e.CellBounds.X + (e.CellBounds.Width - image.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - image.Height) / 2, image.Width, image.Height);
+			Image image = e.Value as Image;
+			Appearance appearance = base.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag as Appearance;
+			if (image != null)
+			{
+				e.PaintBackground(e.ClipBounds, false);
+				e.Graphics.DrawImage(image, e.CellBounds.X + (e.CellBounds.Width - image.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - image.Height) / 2, image.Width, image.Height);
+			}
+			else if (appearance != null && appearance.FontData.Underline == DefaultableBoolean.True)
+			{
+				e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+				Size text = TextRenderer.MeasureText(Convert.ToString(e.FormattedValue), e.CellStyle.Font);
+				int y = e.CellBounds.Y + (e.CellBounds.Height + text.Height) / 2 - 1;
+				using (Pen pen = new Pen(e.CellStyle.ForeColor))
+					e.Graphics.DrawLine(pen, e.CellBounds.X + 2, y, e.CellBounds.X + text.Width, y);
+			}
+			else
+				return;
 			e.Handled = true;
 		}
 

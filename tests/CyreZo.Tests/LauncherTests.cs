@@ -13,28 +13,32 @@ namespace CyreZo.Tests
 	{
 		private static readonly string[] MainProgram = { "Miscellaneous", "GUI.exe", "true", "" };
 
-		[Fact]
-		public void RefusedStartShowsTheMessageAndRunsNoCheck()
+		/// <summary>
+		/// CyreZo.exe shows one message box, ends with exit code 0 once it is answered, and does
+		/// not start GUI.exe.
+		/// </summary>
+		private static void AssertOneMessageAndNoStart(string arguments)
 		{
-			Child.WritePrerequisites(MainProgram);
 			Child.Clean("GUI.log");
 			int boxes;
-			Assert.Equal(0, Child.RunProgram("start", out boxes));
+			Assert.Equal(0, Child.RunProgram(arguments, out boxes));
 			Assert.Equal(1, boxes);
 			Thread.Sleep(1000);
 			Assert.False(File.Exists(Path.Combine(Child.Folder, "GUI.log")));
 		}
 
 		[Fact]
+		public void RefusedStartShowsTheMessageAndRunsNoCheck()
+		{
+			Child.WritePrerequisites(MainProgram);
+			AssertOneMessageAndNoStart("start");
+		}
+
+		[Fact]
 		public void CriticalProblemShowsTheErrorAndStartsNothing()
 		{
 			Child.WritePrerequisites(MainProgram, new[] { "Wireless Drivers", "lost.sys", "true", "" });
-			Child.Clean("GUI.log");
-			int boxes;
-			Assert.Equal(0, Child.RunProgram("hcstart", out boxes));
-			Assert.Equal(1, boxes);
-			Thread.Sleep(1000);
-			Assert.False(File.Exists(Path.Combine(Child.Folder, "GUI.log")));
+			AssertOneMessageAndNoStart("hcstart");
 		}
 
 		[Fact]
