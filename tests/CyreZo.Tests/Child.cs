@@ -49,9 +49,10 @@ namespace CyreZo.Tests
 				return false;
 			using (Process child = Start("CyreZo.Tests.exe", test.GetType().FullName + " " + method))
 			{
-				string output = child.StandardOutput.ReadToEnd();
-				child.WaitForExit();
-				Assert.True(child.ExitCode == 0, output);
+				bool ended = child.WaitForExit(60000);
+				if (!ended)
+					child.Kill();
+				Assert.True(ended && child.ExitCode == 0, child.StandardOutput.ReadToEnd());
 			}
 			return true;
 		}
