@@ -50,7 +50,7 @@ namespace CyreZo
 	public class HealthCheck
 	{
 		private const string STR_PREREQUISITES_FILE = "Prerequisites.xml";
-		internal const string STR_PREREQUISITES_NOT_FOUND = "Prerequisites file not found";
+		private const string STR_PREREQUISITES_NOT_FOUND = "Prerequisites file not found";
 
 		private static HealthCheck instance;
 		private ArrayList errorList = new ArrayList();
