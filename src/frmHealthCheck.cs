@@ -187,8 +187,8 @@ namespace CyreZo
             zmAdvanceDataGrid1.DisplayLayout.Bands[0].Columns[1].Hidden = true;
 
 
-			// Each new form subscribes to the HealthCheck singleton's event. A recreated form adds
-			// another subscription alongside any earlier one.
+			// Each new form subscribes to the HealthCheck singleton's event. The Cancel button
+			// removes the subscription when it lets the form be recreated.
 			HealthCheck.Instance.ErrorData+= new SendErrorDataDelegate(HealthCheckErrorData);
             imgButtonCancel.Caption = GUIContext.ActiveLang.getString(Common.Close);
 
@@ -896,13 +896,13 @@ namespace CyreZo
 
             //allow form to be opened again when needed
             instance = null;
+            HealthCheck.Instance.ErrorData -= new SendErrorDataDelegate(HealthCheckErrorData);
 
             //clear resources
             GC.Collect();
 
-            // Environment.Exit ends the whole process, so Cancel closes the application, not just
-            // this dialog.
-            Environment.Exit(0);
+            // Closes this dialog only, so that it can be opened again.
+            this.Close();
 
         }
 		#endregion
@@ -1043,18 +1043,17 @@ namespace CyreZo
 						}
 						else
 							startInfo.FileName = "commandLine.bat";
-                        // Reads the category through the active row's Index into the bound table,
-                        // so this relies on grid row order matching dtRepairAction row order.
-                        // Sorting the grid by a header click would break that match.
-                        string category = ((DataTable)((ZMAdvanceDataGrid)sender).DataSource).Rows[((ZMAdvanceDataGrid)sender).ActiveRow.Index].ItemArray[0].ToString();
+                        // Reads the category from the table row bound to the active row, which
+                        // stays the same when the grid is sorted by a header click.
+                        string category = ((DataRowView)((ZMAdvanceDataGrid)sender).ActiveRow.ListObject).Row.ItemArray[0].ToString();
                        
                         //Update in both the dt and dtrepair tables
 
-                        UpdateRowRepaired(dt, ((DataTable)((ZMAdvanceDataGrid)sender).DataSource).Rows[((ZMAdvanceDataGrid)sender).ActiveRow.Index]);
+                        UpdateRowRepaired(dt, ((DataRowView)((ZMAdvanceDataGrid)sender).ActiveRow.ListObject).Row);
                         // dt and dtRepairAction are separate tables, so the mark must be written
                         // to both. dt drives category status and dtRepairAction drives the visible
                         // list.
-                        UpdateRowRepaired(dtRepairAction, ((DataTable)((ZMAdvanceDataGrid)sender).DataSource).Rows[((ZMAdvanceDataGrid)sender).ActiveRow.Index]);
+                        UpdateRowRepaired(dtRepairAction, ((DataRowView)((ZMAdvanceDataGrid)sender).ActiveRow.ListObject).Row);
 
                         DataRow[] rows = dt.Select("category like '" + category.Replace("'", "''") + "'");
 
@@ -1107,11 +1106,11 @@ namespace CyreZo
 		{
 			for(int i=0; i < table.Rows.Count; i++)
 			{
-				// Rows are matched on the Message column (index 2) alone, and only the first match
-				// is marked. If two issues share a message, the second one stays pending until it
-				// is clicked itself.
+				// Rows are matched on the Message column (index 2) and the Category column (index 0),
+				// and only the first match is marked. If two issues of a category share a message,
+				// the second one stays pending until it is clicked itself.
 				if(table.Rows[i].ItemArray[2].ToString() == row.ItemArray[2].ToString() && 
-					table.Rows[i].ItemArray[2].ToString() == row.ItemArray[2].ToString())
+					table.Rows[i].ItemArray[0].ToString() == row.ItemArray[0].ToString())
 				{
 					// The column is declared read-only at construction, so it is unlocked just
 					// long enough to write the marker and then locked again.

@@ -370,6 +370,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public int Index { get { return row.Index; } }
 
+		/// <summary>The item of the bound list that this row shows: a DataRowView.</summary>
+		public object ListObject { get { return row.DataBoundItem; } }
+
 		public UltraGridCell[] Cells
 		{
 			get

@@ -22,6 +22,11 @@ namespace CyreZo.Tests
 	public static class Child
 	{
 		public static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
+		/// <summary>
+		/// Written by a child test that has run to its end, as an exit code of 0 alone may come
+		/// from a call that ends the process.
+		/// </summary>
+		private const string Passed = "passed";
 
 		[STAThread]
 		static int Main(string[] args)
@@ -30,6 +35,7 @@ namespace CyreZo.Tests
 			{
 				Type type = typeof(Child).Assembly.GetType(args[0]);
 				type.GetMethod(args[1]).Invoke(Activator.CreateInstance(type), null);
+				Console.Write(Passed);
 				return 0;
 			}
 			catch (TargetInvocationException e)
@@ -52,7 +58,8 @@ namespace CyreZo.Tests
 				bool ended = child.WaitForExit(60000);
 				if (!ended)
 					child.Kill();
-				Assert.True(ended && child.ExitCode == 0, child.StandardOutput.ReadToEnd());
+				string output = child.StandardOutput.ReadToEnd();
+				Assert.True(ended && child.ExitCode == 0 && output.EndsWith(Passed), output);
 			}
 			return true;
 		}
@@ -142,9 +149,10 @@ namespace CyreZo.Tests
 			{
 				Application.Idle -= idle;
 				ran = true;
-				try { body(FrmHealthCheck.Instance); }
+				FrmHealthCheck form = FrmHealthCheck.Instance;
+				try { body(form); }
 				catch (Exception e) { error = e; }
-				FrmHealthCheck.Instance.Close();
+				form.Close();
 			};
 			Application.Idle += idle;
 			typeof(GUIContext).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string) }, null).Invoke(new object[] { "MHC" });

@@ -44,6 +44,7 @@ namespace CyreZo.Tests
 			Child.Raise(grid, "OnMouseDown", mouse);
 			Child.Raise(grid, "OnMouseUp", mouse);
 			Child.Raise(grid, "OnClick", EventArgs.Empty);
+			Child.Raise(grid, "OnMouseClick", mouse);
 		}
 
 		[Fact]
@@ -99,6 +100,43 @@ namespace CyreZo.Tests
 				Assert.Equal(DefaultableBoolean.True, issues.Rows[0].Cells[3].Appearance.FontData.Bold);
 				Assert.Same(SkinResources.GetSkin().IMAGES_GREEN_TICK, Status(form, 0));
 				Assert.EndsWith(" http://localhost/help/wlan", File.ReadAllText(Path.Combine(Child.Folder, "iexplore.log")).Trim());
+			});
+		}
+
+		[Fact]
+		public void RepairAfterSortingByAHeaderMarksTheClickedIssue()
+		{
+			if (Child.RanInChild(this))
+				return;
+			Child.WritePrerequisites(WirelessLink, new[] { "Wireless Drivers", "lost/wlan.sys", "false", "http://localhost/help/sys" });
+			Child.Clean("iexplore.log");
+			Child.InWindow(form =>
+			{
+				ZMAdvanceDataGrid issues = Issues(form);
+				Click(issues, 2, -1);
+				Click(issues, 2, -1);
+				Assert.Equal(new[] { "lost/wlan.sys is missing", "lost/wlan.inf is missing" }, Messages(form));
+				Click(issues, 3, 0);
+				Assert.Equal(new[] { "Repair Action Performed", "Restore lost/wlan.inf" }, issues.Rows.Select(row => row.Cells[3].Text));
+				Assert.Same(SkinResources.GetSkin().IMAGES_RED_CROSS, Status(form, 0));
+				// Choosing the category again lists its issues from the window's table of all issues.
+				Click(Categories(form), 0, 2);
+				Click(Categories(form), 0, 0);
+				Assert.Equal(new[] { "Repair Action Performed", "Restore lost/wlan.inf" }, issues.Rows.Select(row => row.Cells[3].Text));
+			});
+		}
+
+		[Fact]
+		public void CloseEndsOnlyTheWindowWhichThenOpensAgainFilled()
+		{
+			if (Child.RanInChild(this))
+				return;
+			Child.WritePrerequisites(WirelessLink, PluginMissing);
+			Child.InWindow(form => Child.Raise(Child.Field<ImgButton>(form, "imgButtonCancel"), "OnClick", EventArgs.Empty));
+			Child.InWindow(form =>
+			{
+				Assert.Equal(new[] { "lost/wlan.inf is missing" }, Messages(form));
+				Assert.Same(SkinResources.GetSkin().IMAGES_RED_CROSS, Status(form, 2));
 			});
 		}
 
