@@ -109,7 +109,6 @@ namespace CyreZo.Tests
 			if (Child.RanInChild(this))
 				return;
 			Child.WritePrerequisites(WirelessLink, new[] { "Wireless Drivers", "lost/wlan.sys", "false", "http://localhost/help/sys" });
-			Child.Clean("iexplore.log");
 			Child.InWindow(form =>
 			{
 				ZMAdvanceDataGrid issues = Issues(form);
