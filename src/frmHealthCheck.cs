@@ -822,9 +822,9 @@ namespace CyreZo
 				// "category" still resolves to the renamed "Category" column because column lookup
 				// ignores case.
 				rows = dt.Select("category like 'Wireless Drivers'");
-				bool isTrue = CheckPending(rows);
+				bool isPending = CheckPending(rows);
 				dr[0] = "Wireless Drivers";
-				if(isTrue)
+				if(isPending)
 					dr[1] = GUIContext.ActiveSkin.IMAGES_RED_CROSS;
 				else
 					dr[1] = GUIContext.ActiveSkin.IMAGES_GREEN_TICK;
@@ -832,9 +832,9 @@ namespace CyreZo
 
 				dr = healthCheck.NewRow();
 				rows = dt.Select("category like 'Skins'");
-				isTrue = CheckPending(rows);
+				isPending = CheckPending(rows);
 				dr[0] = "Skins";
-				if(isTrue)
+				if(isPending)
 					dr[1] = GUIContext.ActiveSkin.IMAGES_RED_CROSS;
 				else
 					dr[1] = GUIContext.ActiveSkin.IMAGES_GREEN_TICK;
@@ -842,9 +842,9 @@ namespace CyreZo
 
 				dr = healthCheck.NewRow();
 				rows = dt.Select("category like 'Plugins'");
-				isTrue = CheckPending(rows);
+				isPending = CheckPending(rows);
 				dr[0] = "Plugins";
-				if(isTrue)
+				if(isPending)
 					dr[1] = GUIContext.ActiveSkin.IMAGES_RED_CROSS;
 				else
 					dr[1] = GUIContext.ActiveSkin.IMAGES_GREEN_TICK;
@@ -852,9 +852,9 @@ namespace CyreZo
 
 				dr = healthCheck.NewRow();
 				rows = dt.Select("category like 'Cellular'");
-				isTrue = CheckPending(rows);
+				isPending = CheckPending(rows);
 				dr[0] = "Cellular";
-				if(isTrue)
+				if(isPending)
 					dr[1] = GUIContext.ActiveSkin.IMAGES_RED_CROSS;
 				else
 					dr[1] = GUIContext.ActiveSkin.IMAGES_GREEN_TICK;
@@ -862,9 +862,9 @@ namespace CyreZo
 
 				dr = healthCheck.NewRow();
 				rows = dt.Select("category like 'Miscellaneous'");
-				isTrue = CheckPending(rows);
+				isPending = CheckPending(rows);
 				dr[0] = "Miscellaneous";
-				if(isTrue)
+				if(isPending)
 					dr[1] = GUIContext.ActiveSkin.IMAGES_RED_CROSS;
 				else
 					dr[1] = GUIContext.ActiveSkin.IMAGES_GREEN_TICK;
