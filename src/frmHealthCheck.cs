@@ -778,8 +778,7 @@ namespace CyreZo
                         // category's status.
                         if (((ErrorsAndRepair)list[i]).message != "Prerequisites file not found")
                         {
-                            DataRow dr = null;
-                            dr = dt.NewRow();
+                            DataRow dr = dt.NewRow();
                             dr[0] = ((ErrorsAndRepair)list[i]).category;
                             dr[1] = ((ErrorsAndRepair)list[i]).cmdLine;
                             dr[2] = ((ErrorsAndRepair)list[i]).message;
