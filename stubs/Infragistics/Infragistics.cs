@@ -1,7 +1,7 @@
 // Stand-in for the Infragistics WinForms grid (Infragistics.Win, UltraWinGrid, UltraWinDataSource),
 // which no registry here serves. It holds only the members that CyreZo calls, written from those
-// callers: UltraGrid is WinForms' own DataGridView, and the layout and appearance settings that no
-// job depends on only hold their value.
+// callers: UltraGrid is WinForms' own DataGridView, and the layout and appearance settings that the
+// program's behaviour does not rest on only hold their value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
